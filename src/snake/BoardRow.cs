@@ -1,0 +1,259 @@
+using System;
+
+namespace snake
+{
+	#region BoardRow
+	public sealed partial class BoardRow : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<byte>
+	{
+		/// <summary>
+		/// Index is zero-based over 26 slots, 0..25, so the wrap values 0 and 25 can be stored.
+		/// </summary>
+		public BoardRow()
+		{
+			this.NullBasedArray = new byte[26];
+		}
+		public BoardRow Clone()
+		{
+			BoardRow res = new BoardRow();
+			Array.Copy(this.NullBasedArray, 0, res.NullBasedArray, 0, 26);
+			return res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal byte this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 0];
+			}
+			set
+			{
+				this.NullBasedArray[left - 0] = value;
+			}
+		}
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+		}
+		global::System.Collections.Generic.IEnumerator<byte> global::System.Collections.Generic.IEnumerable<byte>.GetEnumerator()
+		{
+			return ((global::System.Collections.Generic.IEnumerable<byte>)this.NullBasedArray).GetEnumerator();
+		}
+		/// <summary>
+		/// Compares contents, not references; a null operand throws.
+		/// </summary>
+		public static bool operator ==(BoardRow a, BoardRow b)
+		{
+			int i;
+			for (i = 0;i < 26;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return false;
+			}
+			
+			return true;
+		}
+		public static bool operator !=(BoardRow a, BoardRow b)
+		{
+			int i;
+			for (i = 0;i < 26;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return true;
+			}
+			
+			return false;
+		}
+	}
+	#endregion
+	
+	#region BoardLine
+	public sealed partial class BoardLine : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<byte>
+	{
+		/// <summary>
+		/// Index is one-based over 24 slots, 1..24; 0 or 25 throws.
+		/// </summary>
+		public BoardLine()
+		{
+			this.NullBasedArray = new byte[24];
+		}
+		public BoardLine Clone()
+		{
+			BoardLine res = new BoardLine();
+			Array.Copy(this.NullBasedArray, 0, res.NullBasedArray, 0, 24);
+			return res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal byte this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 1];
+			}
+			set
+			{
+				this.NullBasedArray[left - 1] = value;
+			}
+		}
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+		}
+		global::System.Collections.Generic.IEnumerator<byte> global::System.Collections.Generic.IEnumerable<byte>.GetEnumerator()
+		{
+			return ((global::System.Collections.Generic.IEnumerable<byte>)this.NullBasedArray).GetEnumerator();
+		}
+		public static bool operator ==(BoardLine a, BoardLine b)
+		{
+			int i;
+			for (i = 0;i < 24;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return false;
+			}
+			
+			return true;
+		}
+		public static bool operator !=(BoardLine a, BoardLine b)
+		{
+			int i;
+			for (i = 0;i < 24;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return true;
+			}
+			
+			return false;
+		}
+	}
+	#endregion
+	
+	#region SegmentCoords
+	public sealed partial class SegmentCoords : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<byte>
+	{
+		/// <summary>
+		/// Holds 50 coordinates, 0..49: slot 0 is the next head and slots up to tail+1 are used, so
+		/// a length of 48 still fits.
+		/// </summary>
+		public SegmentCoords()
+		{
+			this.NullBasedArray = new byte[50];
+		}
+		public SegmentCoords Clone()
+		{
+			SegmentCoords res = new SegmentCoords();
+			Array.Copy(this.NullBasedArray, 0, res.NullBasedArray, 0, 50);
+			return res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal byte this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 0];
+			}
+			set
+			{
+				this.NullBasedArray[left - 0] = value;
+			}
+		}
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+		}
+		global::System.Collections.Generic.IEnumerator<byte> global::System.Collections.Generic.IEnumerable<byte>.GetEnumerator()
+		{
+			return ((global::System.Collections.Generic.IEnumerable<byte>)this.NullBasedArray).GetEnumerator();
+		}
+		public static bool operator ==(SegmentCoords a, SegmentCoords b)
+		{
+			int i;
+			for (i = 0;i < 50;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return false;
+			}
+			
+			return true;
+		}
+		public static bool operator !=(SegmentCoords a, SegmentCoords b)
+		{
+			int i;
+			for (i = 0;i < 50;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return true;
+			}
+			
+			return false;
+		}
+	}
+	#endregion
+	
+	#region LevelNames
+	public sealed partial class LevelNames : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<string>
+	{
+		/// <summary>
+		/// One-based, slots 1..8; every name starts as an empty string, not null.
+		/// </summary>
+		public LevelNames()
+		{
+			this.NullBasedArray = new string[8];
+			int i;
+			for (i = 0;i < 8;i++)
+			{
+				this.NullBasedArray[i] = "";
+			}
+			
+		}
+		public LevelNames Clone()
+		{
+			LevelNames res = new LevelNames();
+			// Strings are immutable, so copying references gives an independent copy.
+			Array.Copy(this.NullBasedArray, 0, res.NullBasedArray, 0, 8);
+			return res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal string this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 1];
+			}
+			set
+			{
+				this.NullBasedArray[left - 1] = value;
+			}
+		}
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+		}
+		global::System.Collections.Generic.IEnumerator<string> global::System.Collections.Generic.IEnumerable<string>.GetEnumerator()
+		{
+			return ((global::System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
+		}
+		public static bool operator ==(LevelNames a, LevelNames b)
+		{
+			int i;
+			for (i = 0;i < 8;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return false;
+			}
+			
+			return true;
+		}
+		public static bool operator !=(LevelNames a, LevelNames b)
+		{
+			int i;
+			for (i = 0;i < 8;i++)
+			{
+				if (a.NullBasedArray[i] != b.NullBasedArray[i])
+					return true;
+			}
+			
+			return false;
+		}
+	}
+	#endregion
+}
