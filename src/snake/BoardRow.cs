@@ -5,6 +5,7 @@ namespace snake
 	#region BoardRow
 	public sealed partial class BoardRow : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<byte>
 	{
+		public byte[] NullBasedArray;
 		/// <summary>
 		/// Index is zero-based over 26 slots, 0..25, so the wrap values 0 and 25 can be stored.
 		/// </summary>
@@ -69,6 +70,7 @@ namespace snake
 	#region BoardLine
 	public sealed partial class BoardLine : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<byte>
 	{
+		public byte[] NullBasedArray;
 		/// <summary>
 		/// Index is one-based over 24 slots, 1..24; 0 or 25 throws.
 		/// </summary>
@@ -130,6 +132,7 @@ namespace snake
 	#region SegmentCoords
 	public sealed partial class SegmentCoords : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<byte>
 	{
+		public byte[] NullBasedArray;
 		/// <summary>
 		/// Holds 50 coordinates, 0..49: slot 0 is the next head and slots up to tail+1 are used, so
 		/// a length of 48 still fits.
@@ -192,6 +195,7 @@ namespace snake
 	#region LevelNames
 	public sealed partial class LevelNames : global::System.Collections.IEnumerable, global::System.Collections.Generic.IEnumerable<string>
 	{
+		public string[] NullBasedArray;
 		/// <summary>
 		/// One-based, slots 1..8; every name starts as an empty string, not null.
 		/// </summary>
@@ -253,6 +257,91 @@ namespace snake
 			}
 			
 			return false;
+		}
+	}
+	#endregion
+	
+	#region LevelMap
+	public sealed class LevelMap
+	{
+		public BoardRow[] NullBasedArray;
+		/// <summary>
+		/// Zero-based over 26 columns, 0..25, as the head stands on 0 or 25 for one tick before
+		/// it wraps.
+		/// </summary>
+		public LevelMap()
+		{
+			this.NullBasedArray = new BoardRow[26];
+			int i;
+			for (i = 0;i < 26;i++)
+			{
+				this.NullBasedArray[i] = new BoardRow();
+			}
+			
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal BoardRow this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 0];
+			}
+		}
+	}
+	#endregion
+	
+	#region RenderedMap
+	public sealed class RenderedMap
+	{
+		public BoardLine[] NullBasedArray;
+		/// <summary>
+		/// One-based over 24 columns, 1..24: the cells as render last drew them.
+		/// </summary>
+		public RenderedMap()
+		{
+			this.NullBasedArray = new BoardLine[24];
+			int i;
+			for (i = 0;i < 24;i++)
+			{
+				this.NullBasedArray[i] = new BoardLine();
+			}
+			
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal BoardLine this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 1];
+			}
+		}
+	}
+	#endregion
+	
+	#region SnakeBody
+	public sealed class SnakeBody
+	{
+		public SegmentCoords[] NullBasedArray;
+		/// <summary>
+		/// Slot 0 holds the x and slot 1 the y coordinates of the segments.
+		/// </summary>
+		public SnakeBody()
+		{
+			this.NullBasedArray = new SegmentCoords[2];
+			int i;
+			for (i = 0;i < 2;i++)
+			{
+				this.NullBasedArray[i] = new SegmentCoords();
+			}
+			
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal SegmentCoords this[int left]
+		{
+			get
+			{
+				return this.NullBasedArray[left - 0];
+			}
 		}
 	}
 	#endregion

@@ -9,6 +9,7 @@ namespace snake
 		public static LevelMap map = null;
 		public static RenderedMap lastmap = null;
 		public static SnakeBody body = null;
+		public static LevelNames levelname = null;
 		public static byte tail = 0;
 		public static byte direction = 0;
 		public static byte ReservedFlagByte = 0;
@@ -281,7 +282,7 @@ namespace snake
 				game = false;
 			if (direction == 2 && (map[body[0][1] + 1][body[1][1]] == 1))
 				game = false;
-			if (direction == 3 && (map[body[0][0]][body[1][1] + 1] == 1))
+			if (direction == 3 && (map[body[0][1]][body[1][1] + 1] == 1))
 				game = false;
 			if (direction == 4 && (map[body[0][1] - 1][body[1][1]] == 1))
 				game = false;
@@ -318,7 +319,7 @@ namespace snake
 				}
 			if (direction == 3)
 				{
-					if (map[body[0][0]][body[1][1] + 1] == 2)
+					if (map[body[0][1]][body[1][1] + 1] == 2)
 					{
 						body[0][tail + 1] = body[0][tail];
 						body[1][tail + 1] = body[1][tail];
@@ -618,6 +619,12 @@ namespace snake
 				body = new SnakeBody();
 			if ((object)levelname == null)
 				levelname = new LevelNames();
+		}
+		public static void Main()
+		{
+			InitializeConsole();
+			CreateGameObjects();
+			RunGame();
 		}
 	};
 	#endregion
