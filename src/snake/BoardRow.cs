@@ -20,15 +20,15 @@ namespace snake
 			return res;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal byte this[int left]
+		internal byte this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 0];
+				return this.NullBasedArray[index - 0];
 			}
 			set
 			{
-				this.NullBasedArray[left - 0] = value;
+				this.NullBasedArray[index - 0] = value;
 			}
 		}
 		public System.Collections.IEnumerator GetEnumerator()
@@ -85,15 +85,15 @@ namespace snake
 			return res;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal byte this[int left]
+		internal byte this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 1];
+				return this.NullBasedArray[index - 1];
 			}
 			set
 			{
-				this.NullBasedArray[left - 1] = value;
+				this.NullBasedArray[index - 1] = value;
 			}
 		}
 		public System.Collections.IEnumerator GetEnumerator()
@@ -148,15 +148,15 @@ namespace snake
 			return res;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal byte this[int left]
+		internal byte this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 0];
+				return this.NullBasedArray[index - 0];
 			}
 			set
 			{
-				this.NullBasedArray[left - 0] = value;
+				this.NullBasedArray[index - 0] = value;
 			}
 		}
 		public System.Collections.IEnumerator GetEnumerator()
@@ -217,15 +217,15 @@ namespace snake
 			return res;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal string this[int left]
+		internal string this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 1];
+				return this.NullBasedArray[index - 1];
 			}
 			set
 			{
-				this.NullBasedArray[left - 1] = value;
+				this.NullBasedArray[index - 1] = value;
 			}
 		}
 		public System.Collections.IEnumerator GetEnumerator()
@@ -280,11 +280,11 @@ namespace snake
 			
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal BoardRow this[int left]
+		internal BoardRow this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 0];
+				return this.NullBasedArray[index - 0];
 			}
 		}
 	}
@@ -308,11 +308,11 @@ namespace snake
 			
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal BoardLine this[int left]
+		internal BoardLine this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 1];
+				return this.NullBasedArray[index - 1];
 			}
 		}
 	}
@@ -336,11 +336,11 @@ namespace snake
 			
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
-		internal SegmentCoords this[int left]
+		internal SegmentCoords this[int index]
 		{
 			get
 			{
-				return this.NullBasedArray[left - 0];
+				return this.NullBasedArray[index - 0];
 			}
 		}
 	}
