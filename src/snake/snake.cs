@@ -32,11 +32,9 @@ namespace snake
 			CRT.CRT.GotoXY(4, 2);
 			PABCSystem.PABCSystem.Write(new object[]{"Счёт:",score," Длина:",tail," Сло-ть:",difficulty," Карта:",level," Время:",time});
 			{
-				int _to55 = 24;
-				for (byte j = 1; j <= _to55; j += 1)
+				for (byte j = 1; j <= 24; j += 1)
 				{{
-						int _to56 = 24;
-						for (byte i = 1; i <= _to56; i += 1)
+						for (byte i = 1; i <= 24; i += 1)
 						{
 							if ((map[i][j] == 0) && (lastmap[i][j] != 0))
 							{
@@ -102,9 +100,8 @@ namespace snake
 		{
 			if (level == 2)
 			{
-				int _to57 = 24;
 				byte i = 1;
-				if (i <= _to57)
+				if (i <= 24)
 				{while (true)
 				{
 						map[12][i] = 1;
@@ -116,7 +113,7 @@ namespace snake
 							render();
 							CRT.CRT.Delay(20);
 						}
-						if (i == _to57) break;
+						if (i == 24) break;
 						i += 1;
 						
 					}
@@ -125,9 +122,8 @@ namespace snake
 			}
 			if (level == 3)
 			{
-				int _to58 = 24;
 				byte i = 1;
-				if (i <= _to58)
+				if (i <= 24)
 				{while (true)
 				{
 						map[12][i] = 1;
@@ -139,7 +135,7 @@ namespace snake
 							render();
 							CRT.CRT.Delay(20);
 						}
-						if (i == _to58) break;
+						if (i == 24) break;
 						i += 1;
 						
 					}
@@ -148,9 +144,8 @@ namespace snake
 			}
 			if (level == 4)
 			{
-				int _to59 = 14;
 				byte i = 1;
-				if (i <= _to59)
+				if (i <= 14)
 				{while (true)
 				{
 						map[5][5 + i] = 1;
@@ -168,7 +163,7 @@ namespace snake
 							render();
 							CRT.CRT.Delay(20);
 						}
-						if (i == _to59) break;
+						if (i == 14) break;
 						i += 1;
 						
 					}
@@ -177,9 +172,8 @@ namespace snake
 			}
 			if (level == 5)
 			{
-				int _to60 = 24;
 				byte i = 1;
-				if (i <= _to60)
+				if (i <= 24)
 				{while (true)
 				{
 						map[1][i] = 1;
@@ -191,7 +185,7 @@ namespace snake
 							render();
 							CRT.CRT.Delay(20);
 						}
-						if (i == _to60) break;
+						if (i == 24) break;
 						i += 1;
 						
 					}
@@ -200,9 +194,8 @@ namespace snake
 			}
 			if (level == 6)
 			{
-				int _to61 = 24;
 				byte i = 1;
-				if (i <= _to61)
+				if (i <= 24)
 				{while (true)
 				{
 						map[i][10] = 1;
@@ -212,15 +205,14 @@ namespace snake
 							render();
 							CRT.CRT.Delay(20);
 						}
-						if (i == _to61) break;
+						if (i == 24) break;
 						i += 1;
 						
 					}
 				}
 				
-				int _to62 = 10;
 				i = 1;
-				if (i <= _to62)
+				if (i <= 10)
 				{while (true)
 				{
 						map[2][i + 6] = 1;
@@ -234,7 +226,7 @@ namespace snake
 							render();
 							CRT.CRT.Delay(35);
 						}
-						if (i == _to62) break;
+						if (i == 10) break;
 						i += 1;
 						
 					}
@@ -347,9 +339,8 @@ namespace snake
 		public static void nowallcheck()
 		{
 			{
-				int _to63 = 48;
 				byte t = 1;
-				if (t <= _to63)
+				if (t <= 48)
 				{while (true)
 				{
 						if (body[0][t] == 0)
@@ -360,7 +351,7 @@ namespace snake
 							body[1][t] = 24;
 						if (body[1][t] == 25)
 							body[1][t] = 1;
-						if (t == _to63) break;
+						if (t == 48) break;
 						t += 1;
 						
 					}
@@ -436,11 +427,9 @@ namespace snake
 				body[1][0] = body[1][1];
 			}
 			{
-				int _to64 = (int)(1);
-				int _for_var31 = (int)(tail + 1);
 				// Moves every segment one slot back, from tail+1 down to 1, so slot 1 gets the new
 				// head and slot tail+1 keeps the cell that was just left.
-				for (int j = _for_var31; j >= _to64; j -= 1)
+				for (int j = tail + 1; j >= 1; j -= 1)
 				{
 					body[1][j] = body[1][j - 1];
 					body[0][j] = body[0][j - 1];
@@ -533,15 +522,14 @@ namespace snake
 			CRT.CRT.GotoXY(1, 1);
 			PABCSystem.PABCSystem.writeln((object)"▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
 			PABCSystem.PABCSystem.writeln((object)"▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
-			int _to65 = 24;
 			DecorRow = 1;
-			if (DecorRow <= _to65)
+			if (DecorRow <= 24)
 			{while (true)
 				{
 					PABCSystem.PABCSystem.writeln((object)"▒▒▒");
 					CRT.CRT.GotoXY(52, DecorRow + 2);
 					PABCSystem.PABCSystem.writeln((object)"▒▒▒");
-					if (DecorRow == _to65) break;
+					if (DecorRow == 24) break;
 					DecorRow += 1;
 					
 				}
