@@ -33,7 +33,7 @@ namespace snake
 		}
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+			return this.NullBasedArray.GetEnumerator();
 		}
 		global::System.Collections.Generic.IEnumerator<byte> global::System.Collections.Generic.IEnumerable<byte>.GetEnumerator()
 		{
@@ -98,7 +98,7 @@ namespace snake
 		}
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+			return this.NullBasedArray.GetEnumerator();
 		}
 		global::System.Collections.Generic.IEnumerator<byte> global::System.Collections.Generic.IEnumerable<byte>.GetEnumerator()
 		{
@@ -161,7 +161,7 @@ namespace snake
 		}
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+			return this.NullBasedArray.GetEnumerator();
 		}
 		global::System.Collections.Generic.IEnumerator<byte> global::System.Collections.Generic.IEnumerable<byte>.GetEnumerator()
 		{
@@ -230,7 +230,7 @@ namespace snake
 		}
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+			return this.NullBasedArray.GetEnumerator();
 		}
 		global::System.Collections.Generic.IEnumerator<string> global::System.Collections.Generic.IEnumerable<string>.GetEnumerator()
 		{

@@ -472,7 +472,7 @@ namespace snake
 					difficulty = 1;
 				if (difficulty < 1)
 					difficulty = 5;
-				PABCSystem.PABCSystem.writeln((object)"Выберите сложность: ", (object)(difficulty));
+				PABCSystem.PABCSystem.writeln("Выберите сложность: ", difficulty);
 				c = CRT.CRT.ReadKey();
 				int case_var44 = (int)(c);
 				if (case_var44 == 87 || case_var44 == ((int)'W') || case_var44 == 1062 || case_var44 == 1094 || case_var44 == 119 || case_var44 == (int)('w'))
@@ -520,23 +520,23 @@ namespace snake
 			CRT.CRT.TextBackground(15);
 			snake.menu();
 			CRT.CRT.GotoXY(1, 1);
-			PABCSystem.PABCSystem.writeln((object)"▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
-			PABCSystem.PABCSystem.writeln((object)"▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
+			PABCSystem.PABCSystem.writeln("▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
+			PABCSystem.PABCSystem.writeln("▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
 			DecorRow = 1;
 			if (DecorRow <= 24)
 			{while (true)
 				{
-					PABCSystem.PABCSystem.writeln((object)"▒▒▒");
+					PABCSystem.PABCSystem.writeln("▒▒▒");
 					CRT.CRT.GotoXY(52, DecorRow + 2);
-					PABCSystem.PABCSystem.writeln((object)"▒▒▒");
+					PABCSystem.PABCSystem.writeln("▒▒▒");
 					if (DecorRow == 24) break;
 					DecorRow += 1;
 					
 				}
 			}
 			
-			PABCSystem.PABCSystem.writeln((object)"▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
-			PABCSystem.PABCSystem.writeln((object)"▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
+			PABCSystem.PABCSystem.writeln("▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
+			PABCSystem.PABCSystem.writeln("▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒");
 			game = true;
 			snake.levelgen();
 			// Start direction and head cell are random, after the walls are laid so food avoids
@@ -572,9 +572,9 @@ namespace snake
 			snake.render();
 			CRT.CRT.GotoXY(4, 1);
 			if (tail > 47)
-				PABCSystem.PABCSystem.writeln((object)"Вы победили!");
+				PABCSystem.PABCSystem.writeln("Вы победили!");
 			else
-				PABCSystem.PABCSystem.writeln((object)"Вы проиграли!");
+				PABCSystem.PABCSystem.writeln("Вы проиграли!");
 			CRT.CRT.Delay(2500);
 			CRT.CRT.GotoXY(4, 27);
 		}
@@ -599,11 +599,11 @@ namespace snake
 		/// </summary>
 		public static void CreateGameObjects()
 		{
-			if ((object)map == null)
+			if (map == null)
 				map = new LevelMap();
-			if ((object)lastmap == null)
+			if (lastmap == null)
 				lastmap = new RenderedMap();
-			if ((object)body == null)
+			if (body == null)
 				body = new SnakeBody();
 			if ((object)levelname == null)
 				levelname = new LevelNames();
