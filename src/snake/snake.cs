@@ -365,29 +365,28 @@ namespace snake
 			Char c = ' ';
 			if (CRT.CRT.KeyPressed())
 				c = CRT.CRT.ReadKey();
-			int case_var43 = (int)(c);
 			// Each case takes the Latin letter in both cases and the Cyrillic letter on the same
 			// key in both cases.
-			if (case_var43 == 87 || case_var43 == ((int)'W') || case_var43 == 1062 || case_var43 == 1094 || case_var43 == 119 || case_var43 == (int)('w'))
+			if (c == 'W' || c == 'Ц' || c == 'ц' || c == 'w')
 			{
 				// A turn straight back into the body is ignored.
 				if (direction != 3)
 					direction = 1;
 				
 			}
-			else if (case_var43 == 83 || case_var43 == ((int)'S') || case_var43 == 1067 || case_var43 == 1099 || case_var43 == 115 || case_var43 == (int)('s'))
+			else if (c == 'S' || c == 'Ы' || c == 'ы' || c == 's')
 			{
 				if (direction != 1)
 					direction = 3;
 				
 			}
-			else if (case_var43 == 65 || case_var43 == ((int)'A') || case_var43 == 1060 || case_var43 == 1092 || case_var43 == 97 || case_var43 == (int)('a'))
+			else if (c == 'A' || c == 'Ф' || c == 'ф' || c == 'a')
 			{
 				if (direction != 2)
 					direction = 4;
 				
 			}
-			else if (case_var43 == 68 || case_var43 == ((int)'D') || case_var43 == 1042 || case_var43 == 1074 || case_var43 == 100 || case_var43 == (int)('d'))
+			else if (c == 'D' || c == 'В' || c == 'в' || c == 'd')
 			{
 				if (direction != 4)
 					direction = 2;
@@ -474,13 +473,12 @@ namespace snake
 					difficulty = 5;
 				PABCSystem.PABCSystem.writeln("Выберите сложность: ", difficulty);
 				c = CRT.CRT.ReadKey();
-				int case_var44 = (int)(c);
-				if (case_var44 == 87 || case_var44 == ((int)'W') || case_var44 == 1062 || case_var44 == 1094 || case_var44 == 119 || case_var44 == (int)('w'))
+				if (c == 'W' || c == 'Ц' || c == 'ц' || c == 'w')
 				{
 					difficulty += 1;
 					
 				}
-				else if (case_var44 == 83 || case_var44 == ((int)'S') || case_var44 == 1067 || case_var44 == 1099 || case_var44 == 115 || case_var44 == (int)('s'))
+				else if (c == 'S' || c == 'Ы' || c == 'ы' || c == 's')
 				{
 					difficulty -= 1;
 					
@@ -499,13 +497,12 @@ namespace snake
 				// The trailing spaces wipe out any longer map name left from the previous choice.
 				PABCSystem.PABCSystem.writeln(new object[]{"Выберите карту: ",levelname[level],"                        "});
 				c = CRT.CRT.ReadKey();
-				int case_var45 = (int)(c);
-				if (case_var45 == 87 || case_var45 == ((int)'W') || case_var45 == 1062 || case_var45 == 1094 || case_var45 == 119 || case_var45 == (int)('w'))
+				if (c == 'W' || c == 'Ц' || c == 'ц' || c == 'w')
 				{
 					level += 1;
 					
 				}
-				else if (case_var45 == 83 || case_var45 == ((int)'S') || case_var45 == 1067 || case_var45 == 1099 || case_var45 == 115 || case_var45 == (int)('s'))
+				else if (c == 'S' || c == 'Ы' || c == 'ы' || c == 's')
 				{
 					level -= 1;
 					
